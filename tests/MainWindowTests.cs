@@ -131,16 +131,12 @@ namespace FR_MC_OS_Updater.Tests
                 string log = Ui.DataFile(form, "DBG_output");
                 File.Delete(log);
                 string title = form.Text;
-                Action<Keys> press = key => Ui.Call(form, "OnKeyDown", new KeyEventArgs(key));
-
-                press(Keys.F7);
-                press(Keys.F5);
+                Ui.Press(form, Keys.F7, Keys.F5);
                 Assert.Equal(title + " - Debug mode", form.Text);
                 Ui.Call(form, "Check_MAC");
                 Assert.Contains(" : AA-BB-CC-DD-EE-FF", File.ReadAllText(log));
 
-                press(Keys.F7);
-                press(Keys.F5);
+                Ui.Press(form, Keys.F7, Keys.F5);
                 Assert.Equal(title, form.Text);
             }
         }
@@ -151,9 +147,7 @@ namespace FR_MC_OS_Updater.Tests
             using (Form_Main form = Ui.FreshForm())
             {
                 string title = form.Text;
-                Ui.Call(form, "OnKeyDown", new KeyEventArgs(Keys.F7));
-                Ui.Call(form, "OnKeyDown", new KeyEventArgs(Keys.A));
-                Ui.Call(form, "OnKeyDown", new KeyEventArgs(Keys.F5));
+                Ui.Press(form, Keys.F7, Keys.A, Keys.F5);
                 Assert.Equal(title, form.Text);
             }
         }

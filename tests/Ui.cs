@@ -15,6 +15,58 @@ using Xunit;
 namespace FR_MC_OS_Updater.Tests
 {
     /// <summary>
+    /// Stands in for the programmer unit on 127.0.0.1:2101 for one connection: answers each read
+    /// with the next reply and keeps all it received.
+    /// </summary>
+    sealed class FakeUnit : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 2101);
+        readonly Thread thread;
+        readonly StringBuilder received = new StringBuilder();
+
+        public FakeUnit(params string[] replies)
+        {
+            listener.Start();
+            thread = new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        NetworkStream stream = client.GetStream();
+                        byte[] buffer = new byte[256];
+                        int read, answered = 0;
+                        while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            received.Append(Encoding.ASCII.GetString(buffer, 0, read));
+                            if (answered < replies.Length)
+                            {
+                                byte[] reply = Encoding.ASCII.GetBytes(replies[answered++]);
+                                stream.Write(reply, 0, reply.Length);
+                            }
+                        }
+                    }
+                }
+                catch (Exception) { }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        /// <summary>All it received, once the connection has ended.</summary>
+        public string Received
+        {
+            get { thread.Join(5000); return received.ToString(); }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+            thread.Join(5000);
+        }
+    }
+
+    /// <summary>
     /// Reaches Form_Main's controls by name and its private members by reflection, and answers
     /// the modal dialogs it opens from a timer so that no test hangs on one.
     /// </summary>
@@ -47,6 +99,12 @@ namespace FR_MC_OS_Updater.Tests
             while (type.GetField(name, Private) == null)
                 type = type.BaseType;
             return type.GetField(name, Private).GetValue(target);
+        }
+
+        public static void Press(Form form, params Keys[] keys)
+        {
+            foreach (Keys key in keys)
+                Call(form, "OnKeyDown", new KeyEventArgs(key));
         }
 
         /// <summary>The settings folder under ApplicationData, as Form_Main names it.</summary>
