@@ -90,7 +90,7 @@ namespace FR_MC_OS_Updater.Tests
                 Assert.Contains("ETHERNET: target 127.0.0.1, MAC AA-BB-CC-DD-EE-FF, UDP delay 10 ms", frm_output);
                 Assert.Contains("DEVICE: LPC2368ETH", frm_output);
                 Assert.Contains("EXECUTE: started at 0x8000 (ARM)", frm_output);
-                Assert.DoesNotContain("HEXFILE", frm_output.Replace("HEXFILE(", ""));
+                Assert.DoesNotContain("HEXFILE", frm_output);
             }
         }
 
