@@ -107,7 +107,7 @@ namespace FR_MC_OS_Updater.Tests
                 Call(form, "OnKeyDown", new KeyEventArgs(key));
         }
 
-        /// <summary>The settings folder under ApplicationData, as Form_Main names it.</summary>
+        /// <summary>A file Form_Main keeps under ApplicationData, with its folder made.</summary>
         public static string DataFile(Form form, string field)
         {
             string path = ((string)Field(form, field)).Replace('\\', '/');
@@ -151,7 +151,7 @@ namespace FR_MC_OS_Updater.Tests
             string text = null;
             WithDialog(open, box =>
             {
-                text = (string)box.GetType().GetField("msgbox_text", Private).GetValue(box);
+                text = (string)Field(box, "msgbox_text");
                 box.Close();
             });
             return text;

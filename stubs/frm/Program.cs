@@ -20,10 +20,11 @@ namespace Frm
 
             try
             {
-                foreach (string line in File.ReadAllLines(args[0].Substring(1)))
+                foreach (string text in File.ReadAllLines(args[0].Substring(1)))
                 {
-                    if (line.Trim().Length != 0)
-                        Console.WriteLine(Run(line.Trim()));
+                    string line = text.Trim();
+                    if (line.Length != 0)
+                        Console.WriteLine(Run(line));
                 }
             }
             catch (Exception err)
