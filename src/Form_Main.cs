@@ -449,6 +449,9 @@ namespace FR_MC_OS_Updater
             //Parse target IP
             addr = IPAddress.Parse(textBox_IP.Text);
 
+            //Write the comands to pass to the executable in the temporary file
+            Programming_Data_Update();
+
             //Verify input values
             if (InfoData.HEX_FileName != null)
             {
@@ -471,10 +474,7 @@ namespace FR_MC_OS_Updater
             //Debug
             Debug_Write(textBox_UDP_Tx_Dealy.Text);
 
-            //Write the comands to pass to the executable in the temporary file
-            Programming_Data_Update();
-
-            // InfoData was refreshed from the textboxes just above. Verify_MAC, the script and
+            // InfoData was refreshed from the textboxes above. Verify_MAC, the script and
             // ARP_Load all read InfoData, so that call has to stay ahead of this block.
             try
             {
@@ -1459,7 +1459,7 @@ namespace FR_MC_OS_Updater
             // re-arm it straight away.
             if (DBG_chaininit == true)
             {
-                if (keyData == (Keys)((int)keyData & (int)0x74))         //Check if the second key pressed is F5
+                if (keyData == Keys.F5)                                  //Check if the second key pressed is F5
                 {
                     DBG_chaininit = false;
                     return true;
@@ -1470,7 +1470,7 @@ namespace FR_MC_OS_Updater
                 }
             }
 
-            if ((keyData & Keys.F7) == keyData)                         //Check if the first key pressed is F7
+            if (keyData == Keys.F7)                                     //Check if the first key pressed is F7
             {
                 DBG_chaininit = true;
             }

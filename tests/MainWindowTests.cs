@@ -147,7 +147,9 @@ namespace FR_MC_OS_Updater.Tests
             using (Form_Main form = Ui.FreshForm())
             {
                 string title = form.Text;
-                Ui.Press(form, Keys.F7, Keys.A, Keys.F5);
+                Ui.Press(form, Keys.F7, Keys.D);
+                Assert.Equal(title, form.Text);
+                Ui.Press(form, Keys.D0, Keys.D0);
                 Assert.Equal(title, form.Text);
             }
         }

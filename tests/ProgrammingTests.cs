@@ -64,8 +64,7 @@ namespace FR_MC_OS_Updater.Tests
             using (Form_Main form = Unit_form(out log))
             {
                 Ui.Find<TextBox>(form, "textBox_HEX_FileName").Text = hex;
-                Ui.Call(form, "Programming_Data_Update");
-                Ui.Find<Button>(form, "bt_Program").PerformClick();
+                Assert.Null(Ui.MessageOf(() => Ui.Find<Button>(form, "bt_Program").PerformClick()));
                 Assert.Equal("PROGRAMMING...", Ui.Find<Label>(form, "lbl_State").Text);
                 Assert.Equal("MCGETMAC\nMCSPING\nMCUPDATE MC\n", unit.Received.Replace("\r", ""));
 
@@ -91,6 +90,26 @@ namespace FR_MC_OS_Updater.Tests
                 Assert.Contains("DEVICE: LPC2368ETH", frm_output);
                 Assert.Contains("EXECUTE: started at 0x8000 (ARM)", frm_output);
                 Assert.DoesNotContain("HEXFILE", frm_output);
+            }
+        }
+
+        [Fact]
+        public void Program_refuses_an_emptied_firmware_box_before_connecting()
+        {
+            using (FakeUnit unit = new FakeUnit("AA BB CC DD EE 00>\r"))
+            using (Form_Main form = Ui.FreshForm())
+            {
+                form.Show();
+                Ui.Find<TextBox>(form, "textBox_IP").Text = "127.0.0.1";
+                TextBox firmware = Ui.Find<TextBox>(form, "textBox_HEX_FileName");
+                firmware.Text = Path.Combine(Path.GetTempPath(), "chosen.hex");
+                Ui.Call(form, "Programming_Data_Update");
+                firmware.Text = "";
+
+                string message = Ui.MessageOf(() => Ui.Find<Button>(form, "bt_Program").PerformClick());
+                Assert.StartsWith("You haven't select a firmware file!", message);
+                unit.Dispose();
+                Assert.Equal("", unit.Received);
             }
         }
 
