@@ -96,11 +96,10 @@ namespace FR_MC_OS_Updater.Tests
         [Fact]
         public void Program_refuses_an_emptied_firmware_box_before_connecting()
         {
+            string log;
             using (FakeUnit unit = new FakeUnit("AA BB CC DD EE 00>\r"))
-            using (Form_Main form = Ui.FreshForm())
+            using (Form_Main form = Unit_form(out log))
             {
-                form.Show();
-                Ui.Find<TextBox>(form, "textBox_IP").Text = "127.0.0.1";
                 TextBox firmware = Ui.Find<TextBox>(form, "textBox_HEX_FileName");
                 firmware.Text = Path.Combine(Path.GetTempPath(), "chosen.hex");
                 Ui.Call(form, "Programming_Data_Update");
