@@ -1012,9 +1012,10 @@ namespace FR_MC_OS_Updater
         //OPERATIONS, EXECUTED WHEN THE BACKGROUND WORKER MAKE RunWorkerAsync
         private void FM_bkgd_worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Runs FRM off the UI thread, starting 10 s after RunWorkerAsync. It waits for FRM to
-            // exit and passes both redirected streams to RunWorkerCompleted through e.Result. The
-            // script file is deleted only when FRM started and exited without an exception.
+            // Runs FRM off the UI thread, starting 10 s after RunWorkerAsync. It reads both
+            // redirected streams while FRM runs, waits for it to exit and passes readers over
+            // their text to RunWorkerCompleted through e.Result. The script file is deleted only
+            // when FRM started and exited without an exception.
             Cursor.Current = Cursors.WaitCursor;
 
             StreamReader[] std_output = new StreamReader[2];
@@ -1033,8 +1034,11 @@ namespace FR_MC_OS_Updater
                 Str_process.Start();
 
                 //Read the standard output of the spawned process.
-                std_output[0] = Str_process.StandardError;
-                std_output[1] = Str_process.StandardOutput;
+                // Both streams are read to the end, stderr alongside stdout, before WaitForExit,
+                // so FRM never blocks on a full pipe. The readers handed on hold the text read.
+                System.Threading.Tasks.Task<string> Error_text = Str_process.StandardError.ReadToEndAsync();
+                std_output[1] = new StreamReader(new MemoryStream(Encoding.Unicode.GetBytes(Str_process.StandardOutput.ReadToEnd())), Encoding.Unicode);
+                std_output[0] = new StreamReader(new MemoryStream(Encoding.Unicode.GetBytes(Error_text.Result)), Encoding.Unicode);
                 Str_process.WaitForExit();
                 Str_process.Close();
                 Delete_tmp_file(Command_FileName);

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -54,11 +55,22 @@ namespace FR_MC_OS_Updater.Tests
             Ui.PumpUntil(() => !worker.IsBusy && Ui.Find<Button>(form, "bt_Program").Enabled, 60);
         }
 
+        /// <summary>An Intel HEX record: length, address, type, data and checksum.</summary>
+        static string Record(int type, int address, params byte[] data)
+        {
+            byte[] bytes = new[] { (byte)data.Length, (byte)(address >> 8), (byte)address, (byte)type }.Concat(data).ToArray();
+            return ":" + BitConverter.ToString(bytes).Replace("-", "") + ((byte)(256 - bytes.Sum(b => b) % 256)).ToString("X2") + "\n";
+        }
+
         [Fact]
         public void Program_checks_the_unit_then_frm_flashes_the_hex_file()
         {
+            // 128 KB of firmware: FRM's report of each record overfills the output pipe.
+            StringBuilder firmware = new StringBuilder(Record(4, 0, 0, 0));
+            for (int address = 0x8000; address < 0x28000; address += 16)
+                firmware.Append(((address & 0xFFFF) == 0 ? Record(4, 0, 0, (byte)(address >> 16)) : "") + Record(0, address, new byte[16]));
             string hex = Path.Combine(Path.GetTempPath(), "program_test.hex");
-            File.WriteAllText(hex, ":10800000000102030405060708090A0B0C0D0E0F78\n:00000001FF\n");
+            File.WriteAllText(hex, firmware + ":00000001FF\n");
             string log;
             using (FakeUnit unit = new FakeUnit(Mac_reply, "MCPONG>\r", ">\r"))
             using (Form_Main form = Unit_form(out log))
@@ -70,7 +82,7 @@ namespace FR_MC_OS_Updater.Tests
 
                 Wait_for_frm(form);
                 Assert.Equal("OPERATION COMPLETE!", Ui.Find<Label>(form, "lbl_State").Text);
-                Assert.Contains("HEXFILE: programmed 16 bytes, 0x00008000-0x0000800F", File.ReadAllText(log));
+                Assert.Contains("HEXFILE: programmed 131072 bytes, 0x00008000-0x00027FFF", File.ReadAllText(log));
                 Assert.False(File.Exists(Ui.DataFile(form, "Command_FileName")));
             }
         }

@@ -1,6 +1,7 @@
 // Stand-in for the flashing tool FRM.EXE: it sends nothing to any device and uses no network.
 // It reads the script named by its "@file" argument and carries out each line on its own input,
-// printing one line for each. A failing line prints a line holding "FAIL" and the exit code is 1.
+// printing one line for each, and HEXFILE one more for each data record it programs. A failing
+// line prints a line holding "FAIL" and the exit code is 1.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -101,6 +102,8 @@ namespace Frm
                             if (length > 0)
                             {
                                 count += length;
+                                if (command == "HEXFILE")
+                                    Console.WriteLine("HEXFILE: 0x" + (base_address + address).ToString("X8") + ", " + length + " bytes");
                                 lowest = Math.Min(lowest, base_address + address);
                                 highest = Math.Max(highest, base_address + address + length - 1);
                             }
