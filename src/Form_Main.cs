@@ -1051,19 +1051,21 @@ namespace FR_MC_OS_Updater
                 //Debug
                 Debug_Write(env.Message);
                 Execution = Fail;
+                std_output = null;
             }
 
             Str_process.Dispose();
-            //Return as result the standard output
+            //Return as result the standard output, or null when FRM could not run
             e.Result = std_output;
         }
 
         //PROGRAMMING OPERAION FINISHED
         void FM_bkgd_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Runs on the UI thread once FRM is done. Any line containing "FAIL" makes the result
-            // an error; otherwise the state reads OPERATION COMPLETE!. Controls are re-enabled
-            // here because the click handlers leave them disabled while this worker is busy.
+            // Runs on the UI thread once FRM is done. Any line containing "FAIL", or no output
+            // because FRM could not run, makes the result an error; otherwise the state reads
+            // OPERATION COMPLETE!. Controls are re-enabled here because the click handlers leave
+            // them disabled while this worker is busy.
             string result = null;
             StreamReader[] stdout_ary = new StreamReader[2];
 
@@ -1085,6 +1087,10 @@ namespace FR_MC_OS_Updater
 
                 }
 
+            }
+            else
+            {
+                lbl_State_set_error();
             }
 
             // This cancel stops the progress animation started in Program or Run_Firmware,
