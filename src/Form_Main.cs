@@ -1144,13 +1144,14 @@ namespace FR_MC_OS_Updater
             string[] single_IP_val = textBox_IP.Text.Split('.');
             for (int i = 0; i < single_IP_val.Length; i++)
             {
-                // An empty or non-numeric part throws FormatException, and one outside the Int16
-                // range throws OverflowException; both count as invalid. For example, "192.168..1"
-                // has three dots but fails on its empty part.
+                // An empty or non-numeric part, or one with a sign or a space, throws
+                // FormatException, and one outside the Int16 range throws OverflowException; both
+                // count as invalid. For example, "192.168..1" has three dots but fails on its empty
+                // part, and "1.2.3.-1" on its sign.
                 try
                 {
                     //Verifies that the single IP value is not greater than 255
-                    if (Convert.ToInt16(single_IP_val[i]) > 255)
+                    if (Int16.Parse(single_IP_val[i], System.Globalization.NumberStyles.None) > 255)
                         return false;
                 }
                 catch
