@@ -698,7 +698,9 @@ namespace FR_MC_OS_Updater
                 //Debug
                 Debug_Write(err.Message);
                 Execution = Fail;
-                Str_process.Kill();
+                // A netsh that never started has no process to kill
+                if (std_output[0] != null)
+                    Str_process.Kill();
             }
 
             Str_process.Dispose();
