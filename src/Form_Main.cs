@@ -510,7 +510,8 @@ namespace FR_MC_OS_Updater
                             newTask = new StreamWriter(File_to_write);
 
                             //Progress bar start
-                            progress_bgw.RunWorkerAsync(Program_toolStripProgressBar.ProgressBar);
+                            if (!progress_bgw.IsBusy)           //Still busy for up to a second after a cancel
+                                progress_bgw.RunWorkerAsync(Program_toolStripProgressBar.ProgressBar);
                             //Debug
                             Debug_Write("Run progress bar");
 
@@ -849,7 +850,8 @@ namespace FR_MC_OS_Updater
                 newTask = new StreamWriter(File_to_write);
 
                 //Progress bar
-                progress_bgw.RunWorkerAsync(Program_toolStripProgressBar.ProgressBar);
+                if (!progress_bgw.IsBusy)                       //Still busy for up to a second after a cancel
+                    progress_bgw.RunWorkerAsync(Program_toolStripProgressBar.ProgressBar);
                 //Debug
                 Debug_Write("Run progress bar");
 
