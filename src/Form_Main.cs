@@ -886,11 +886,11 @@ namespace FR_MC_OS_Updater
                 //Debug
                 Debug_Write("Firmware update process");
             }
-            catch (Exception env)
+            catch (Exception err)
             {
-                MessageBox.Show(this, env.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(this, err.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 //Debug
-                Debug_Write(env.Message);
+                Debug_Write(err.Message);
                 Cursor.Current = Cursors.Default;
                 lbl_State_set_error();
                 Execution = Fail;
@@ -1047,13 +1047,13 @@ namespace FR_MC_OS_Updater
                 Str_process.Close();
                 Delete_tmp_file(Command_FileName);
             }
-            catch (Exception env)
+            catch (Exception err)
             {
-                MessageBox.Show(env.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(err.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 MessageBox.Show("Error executing FRM! Please try again.", "Error!",
                                         MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 //Debug
-                Debug_Write(env.Message);
+                Debug_Write(err.Message);
                 Execution = Fail;
                 std_output = null;
             }
@@ -1201,7 +1201,7 @@ namespace FR_MC_OS_Updater
             if (File.Exists(FilePath))
             {
                 //If the file exists, load it
-                ReadXMLFileAndFillCombos(FilePath);
+                Read_user_data_from_XMLFile(FilePath);
                 Text_Update(this.InfoData);
             }
         }
@@ -1239,7 +1239,7 @@ namespace FR_MC_OS_Updater
                 writer.WriteStartElement("LAST_VAL");
 
                 // Each value is stored as the namespace URI of its element, and
-                // ReadXMLFileAndFillCombos reads it back from NamespaceURI, so both sides must
+                // Read_user_data_from_XMLFile reads it back from NamespaceURI, so both sides must
                 // change together. These four elements stay open and so nest as IP > MAC >
                 // UDP_Tx_Delay > HEX_FileName. WriteEndElement closes HEX_FileName and
                 // WriteEndDocument closes the rest.
@@ -1261,7 +1261,7 @@ namespace FR_MC_OS_Updater
                 writer.Close();
         }
 
-        void ReadXMLFileAndFillCombos(string FilePath)
+        void Read_user_data_from_XMLFile(string FilePath)
         {
             XmlReader reader = XmlReader.Create(Cfg_filename);
 
@@ -1528,9 +1528,9 @@ namespace FR_MC_OS_Updater
                     file_to_write.WriteLine(out_str);
                     file_to_write.Close();
                 }
-                catch (Exception env)
+                catch (Exception err)
                 {
-                    MessageBox.Show(env.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show(err.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
             }
         }
