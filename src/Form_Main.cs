@@ -64,10 +64,10 @@ namespace FR_MC_OS_Updater
         /// cfg.xml keeps the last settings and tmp.tmp is the script passed to FRM.EXE, which must
         /// sit in the application's startup folder.
         /// </summary>
-        string Cfg_filename = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).ToString() + @"\FlashRunner\cfg.xml";
+        string Cfg_filename = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FlashRunner\cfg.xml";
         string FM_Filename = Application.StartupPath + @"\FRM.EXE";
-        string Command_FileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).ToString() + @"\FlashRunner\tmp.tmp";
-        string FM_output = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).ToString() + @"\FlashRunner\output.out";
+        string Command_FileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FlashRunner\tmp.tmp";
+        string FM_output = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FlashRunner\output.out";
         /// <summary>
         /// Holds Success or Fail for the latest operation. Each entry point resets it to Success,
         /// and any failing step sets Fail.
@@ -76,7 +76,7 @@ namespace FR_MC_OS_Updater
         
         //DEBUG SECTION
         private Boolean Debug;
-        private string DBG_output = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).ToString() + @"\FlashRunner\dbg_out.dat";
+        private string DBG_output = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FlashRunner\dbg_out.dat";
         private Boolean DBG_chaininit = false;
 
 
@@ -1071,7 +1071,7 @@ namespace FR_MC_OS_Updater
             // OPERATION COMPLETE!. Controls are re-enabled here because the click handlers leave
             // them disabled while this worker is busy.
             string result = null;
-            StreamReader[] stdout_ary = new StreamReader[2];
+            StreamReader[] stdout_ary;
 
             if ((stdout_ary = (StreamReader[])e.Result) != null)
             {
@@ -1447,7 +1447,7 @@ namespace FR_MC_OS_Updater
         void Form_Main_KeyDown(object sender, KeyEventArgs e)
         {
             //Check if the keystroke is the trigger one
-            if (ProcessCmdKey((e.KeyData)) == true)
+            if (ProcessCmdKey(e.KeyData) == true)
             {
                 //If the dbg mode is active, exit it
                 if (Debug == true)
